@@ -1,0 +1,14 @@
+public struct SemanticInfo
+{
+    public int tokenId;
+    public string tokenVal;
+}
+
+namespace SymbolTable
+{
+    public struct SemInfo
+    {
+        public string value;
+        public EVarType type;
+    }
+}
