@@ -73,8 +73,8 @@ namespace SymbolTable
                     IntVal = int.Parse(_val);
                     break;
                 case EVarType.VT_Real:
-                    _val = _val.Replace(".", ",");
-                    RealVal = (float)Double.Parse(_val);
+                    _val = _val.TrimEnd('f');
+                    RealVal = (float)Double.Parse(_val, System.Globalization.CultureInfo.InvariantCulture);
                     break;
             } //switch
         }
@@ -397,6 +397,23 @@ namespace SymbolTable
         }
 
 
+    }
+
+    public class CSymbolTable
+    {
+        private Hashtable mSymbols = new Hashtable();
+
+        // A symbol added under a name already held replaces it
+        public void Add(ISymbolStructure _symbol)
+        {
+            mSymbols[_symbol.Ident] = _symbol;
+        }
+
+        // The symbol, or null when there is none
+        public ISymbolStructure Get(string _ident)
+        {
+            return (ISymbolStructure)mSymbols[_ident];
+        }
     }
 
     public enum DecLvl

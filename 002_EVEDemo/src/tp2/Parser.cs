@@ -481,7 +481,7 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 				SymbolTable.CVarInfo var = (SymbolTable.CVarInfo) Interpreter.mST.Get(value_stack.array[value_stack.top-4].value);
 				if (var == null)
 					throw new System.Exception("variable not declared");
-				if(value_stack.array[value_stack.top-4].type != value_stack.array[value_stack.top-2].type)
+				if(var.VarType != value_stack.array[value_stack.top-2].type)
 					throw new System.Exception("variable not declared");
 				yyval.value = value_stack.array[value_stack.top-4].value + " = " + value_stack.array[value_stack.top-2].value + ";\n";
 				
@@ -605,8 +605,8 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 						var.IntVal = int.Parse(value_stack.array[value_stack.top-2].value);
 						break;
 					case (SymbolTable.EVarType.VT_Real):
-						value_stack.array[value_stack.top-2].value = value_stack.array[value_stack.top-2].value.Replace(".", ",");
-						var.RealVal = (float)double.Parse(value_stack.array[value_stack.top-2].value);
+						value_stack.array[value_stack.top-2].value = value_stack.array[value_stack.top-2].value.TrimEnd('f');
+						var.RealVal = (float)double.Parse(value_stack.array[value_stack.top-2].value, System.Globalization.CultureInfo.InvariantCulture);
 						break;
 					case (SymbolTable.EVarType.VT_Bool):
 						var.BoolVal = bool.Parse(value_stack.array[value_stack.top-2].value);
@@ -635,8 +635,8 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 						var.IntVal = int.Parse(value_stack.array[value_stack.top-2].value); 
 						break;
 					case (SymbolTable.EVarType.VT_Real):
-						value_stack.array[value_stack.top-2].value = value_stack.array[value_stack.top-2].value.Replace(".", ",");
-						var.RealVal = (float)double.Parse(value_stack.array[value_stack.top-2].value);
+						value_stack.array[value_stack.top-2].value = value_stack.array[value_stack.top-2].value.TrimEnd('f');
+						var.RealVal = (float)double.Parse(value_stack.array[value_stack.top-2].value, System.Globalization.CultureInfo.InvariantCulture);
 						break;
 					case (SymbolTable.EVarType.VT_Bool):
 						var.BoolVal = bool.Parse(value_stack.array[value_stack.top-2].value);

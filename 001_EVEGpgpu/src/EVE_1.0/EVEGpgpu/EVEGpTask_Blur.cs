@@ -1,6 +1,5 @@
 using System.Runtime;
 using EVE.EVEShaders;
-using EVE.EVEGpgpu.EVEGpgpuEffects;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Text;
 using System.Diagnostics;
 
-using Rules;
 
 namespace analex {
 	/// <summary>

@@ -1,0 +1,7 @@
+namespace EVE.EVEOctrees
+{
+    public static class EVEOctreeManager
+    {
+        public static bool DrawOctNodes = false;
+    }
+}
