@@ -122,14 +122,14 @@ namespace EVEDemo.Tests
         {
             string code = Translate("const real speed = 2.5;\nvar int i;\nvar int n = 4;\nvar bool ok;\nvar real r;\n" +
                 "<function twice, int, int a>\nvar int b;\nb = a * 2;\nreturn b;\n</function>\n" +
-                "<main>\nr = 1.5;\nok = !ok and (true or false);\n" +
+                "<main>\n/* start */\nr = 1.5; /* real */\nok = !ok and (true or false);\ni = 7 mod 2;\ni = 9 div 2;\n" +
                 "for i = n downto 1 do\nn = (n - i) / 2;\n" +
                 "camera_rotate x = 0.0, y = 1.0, z = 0.0, a = speed;\n</main>\n");
 
             Assert.Contains("float speed = 2.5f;\nint i;\nint n = 4;\nbool ok;\nfloat r;\n", code);
             Assert.Contains("public int twice( int a){\nint b;\nb = a * 2;\nreturn b;\n}\n", code);
             Assert.Contains("public void Initialize (){\n/*not yet*/\n}\n", code);
-            Assert.Contains("public void Update (){\nr = 1.5f;\nok = !ok &&  ( true || false ) ;\n" +
+            Assert.Contains("public void Update (){\nr = 1.5f;\nok = !ok &&  ( true || false ) ;\ni = 7 % 2;\ni = 9 / 2;\n" +
                 "for( i = n; i>=1; i--)\nn =  ( n - i )  / 2;\n" +
                 " EVEDemo.EVEExposer.CAMERA_ROTATE ( 0.0f, 1.0f, 0.0f, speed);\n", code);
             Assert.Equal(2.5f, ((CVarInfo)Interpreter.mST.Get("speed")).RealVal);
@@ -141,6 +141,7 @@ namespace EVEDemo.Tests
         [InlineData("i = 1.5;", "variable not declared")]
         [InlineData("i = k;", "variable undeclared")]
         [InlineData("i = 1 + 1.5;", "Wrong type")]
+        [InlineData("i = 7 mod r;", "Wrong type")]
         [InlineData("i = !\"x\";", "Wrong type used")]
         [InlineData("camera_translate y = 1.0, x = 1.0, z = 1.0;", "bad parameter")]
         [InlineData("camera_add cameralabel = 1;", "bad parameter")]

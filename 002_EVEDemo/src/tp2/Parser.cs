@@ -748,6 +748,20 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 						yyval.value = value_stack.array[value_stack.top-3].value + " && " + value_stack.array[value_stack.top-1].value;
 						yyval.type = value_stack.array[value_stack.top-3].type;
 						break;	
+					case "mod":
+						if(value_stack.array[value_stack.top-3].type != value_stack.array[value_stack.top-1].type)
+							throw new System.Exception("Wrong type");
+
+						yyval.value = value_stack.array[value_stack.top-3].value + " % " + value_stack.array[value_stack.top-1].value;
+						yyval.type = value_stack.array[value_stack.top-3].type;
+						break;
+					case "div":
+						if(value_stack.array[value_stack.top-3].type != value_stack.array[value_stack.top-1].type)
+							throw new System.Exception("Wrong type");
+
+						yyval.value = value_stack.array[value_stack.top-3].value + " / " + value_stack.array[value_stack.top-1].value;
+						yyval.type = value_stack.array[value_stack.top-3].type;
+						break;
 				}
 				break;
 			}
@@ -832,6 +846,8 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 		}
 		public override int yylex() {
 			SemanticInfo info = lex.Analize (loc.sLin);
+			while (info.tokenId == (int)Tokens.qComment)
+				info = lex.Analize (loc.sLin);
 			yylval.value = info.tokenVal;
 			return info.tokenId;
 		}
