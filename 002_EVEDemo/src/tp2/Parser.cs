@@ -735,6 +735,7 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 						yyval.type = value_stack.array[value_stack.top-3].type;
 						break;
 					case "/":
+					case "div":
 						if(value_stack.array[value_stack.top-3].type != value_stack.array[value_stack.top-1].type)
 							throw new System.Exception("Wrong type");
 
@@ -753,13 +754,6 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 							throw new System.Exception("Wrong type");
 
 						yyval.value = value_stack.array[value_stack.top-3].value + " % " + value_stack.array[value_stack.top-1].value;
-						yyval.type = value_stack.array[value_stack.top-3].type;
-						break;
-					case "div":
-						if(value_stack.array[value_stack.top-3].type != value_stack.array[value_stack.top-1].type)
-							throw new System.Exception("Wrong type");
-
-						yyval.value = value_stack.array[value_stack.top-3].value + " / " + value_stack.array[value_stack.top-1].value;
 						yyval.type = value_stack.array[value_stack.top-3].type;
 						break;
 				}
