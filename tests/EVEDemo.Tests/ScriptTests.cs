@@ -43,9 +43,10 @@ namespace EVEDemo.Tests
             return Interpreter.GetCSCode();
         }
 
-        private int Run(string script, out string output)
+        private int Run(string script, out string output, string entries = null)
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(binDir, "EVEDemo.exe") + "\" \"" + Write(script) + "\"");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(binDir, "EVEDemo.exe") + "\" " +
+                (entries == null ? "" : "\"" + Write(entries) + "\" ") + "\"" + Write(script) + "\"");
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             start.RedirectStandardError = true;
@@ -69,6 +70,11 @@ namespace EVEDemo.Tests
             Assert.Contains("float step;", output);
             Assert.Contains("for( i = 1; i<=3; i++)", output);
             Assert.Contains(" EVEDemo.EVEExposer.CAMERA_TRANSLATE ( step, 0.0f, 2.0f);", output);
+
+            // A warning (here an obsolete method) does not stop the compiling
+            exitCode = Run("var int i;\n<main>\nthread_id;\n</main>\n", out output,
+                "<thread_id>\n<inparams>\n</inparams>\n<codename>\"System.AppDomain.GetCurrentThreadId\";</codename>\n</action>\n");
+            Assert.True(exitCode == 0, output);
         }
 
         [Theory]
@@ -84,7 +90,8 @@ namespace EVEDemo.Tests
         [Fact]
         public void TheScannerTurnsTextIntoTokens()
         {
-            Parser.Scanner scanner = new Parser.Scanner(Write("Var MyVar_2 12 1.5 \"Hi There\" < </ > = + * ; , ( ) { } !\n"));
+            Parser.Scanner scanner = new Parser.Scanner(Write("Var /**/ MyVar_2 /** " + new string('x', 130) +
+                " **/ 12 1.5 \"Hi There\" < </ > = + * ; , ( ) { } !\n"));
             Tokens[] expected = { Tokens.qKeyVar, Tokens.qIdentifier, Tokens.qValInt, Tokens.qValReal, Tokens.qValString,
                 Tokens.qRel, Tokens.qXml, Tokens.qRel, Tokens.qSet, Tokens.qAdd, Tokens.qMul, Tokens.qSemicolon, Tokens.qComma,
                 Tokens.qLeft1, Tokens.qRight1, Tokens.qLeft5, Tokens.qRight5, Tokens.qNot, Tokens.EOF };

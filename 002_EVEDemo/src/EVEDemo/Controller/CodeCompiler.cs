@@ -149,7 +149,7 @@ namespace EVEDemo
 
 
             #region Errors, warnings
-            if (cr.Errors.Count > 0)
+            if (cr.Errors.HasErrors)
             {
                 throw new Exception("Compilation Errors!!");
             }

@@ -172,7 +172,7 @@ namespace analex {
 				return false;
 			}
 
-			buffer = new StringBuilder(0, 128);
+			buffer = new StringBuilder(128);
 			return true;
 		}
 
@@ -760,7 +760,7 @@ namespace analex {
 			machineGraph[8, 20] = State.s9;
 			machineGraph[8, 3] = State.sComment;
 			machineGraph[8, 21] = State.s9;
-			machineGraph[8, 4] = State.s9;
+			machineGraph[8, 4] = State.s8;
 			machineGraph[8, 19] = State.s9;
 
 			//s9: (comment body)
@@ -812,7 +812,7 @@ namespace analex {
 			machineGraph[10, 20] = State.s9;
 			machineGraph[10, 3] = State.s9;
 			machineGraph[10, 21] = State.s9;
-			machineGraph[10, 4] = State.s9;
+			machineGraph[10, 4] = State.s8;
 			machineGraph[10, 19] = State.s9;
 
 			//s11: ('/': sMul2 | comment)
