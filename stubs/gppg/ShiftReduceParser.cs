@@ -1,4 +1,4 @@
-// Replacement for the gppg runtime (namespace gppg) that tp2/Parser.cs is generated against:
+// Replacement for the gppg runtime (namespace gppg) that src/EVEDemo/Parser/Parser.cs is generated against:
 // a table-driven LALR driver written from that file's calls, not the original library.
 using System;
 using System.Collections.Generic;
