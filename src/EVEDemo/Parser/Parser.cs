@@ -5,10 +5,8 @@ using gppg;
 public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 {
 	private static SymbolTable.CRecordInfo recInfo;
-	private static string temp;
-	private static int IntTemp;
-	private static bool BoolTemp;
-	private static float RealTemp;
+	private static string entryName;
+	private static int paramIndex;
 	private static SymbolTable.DecLvl declLvl = SymbolTable.DecLvl.DL_Main;
 	private static SymbolTable.CFuncInfo actFunc = null;
 	protected override void Initialize() {
@@ -301,10 +299,8 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 			}
 			case 5: //Main : ConstDecls VarDecls FuncList MainDecl
 			{
-				string x = value_stack.array[value_stack.top-4].value + value_stack.array[value_stack.top-3].value;
-				Interpreter.mCSCodeFields.Add(x);
-				x = value_stack.array[value_stack.top-2].value;
-				Interpreter.mCSCodeMethods.Add(x);
+				Interpreter.mCSCodeFields.Add(value_stack.array[value_stack.top-4].value + value_stack.array[value_stack.top-3].value);
+				Interpreter.mCSCodeMethods.Add(value_stack.array[value_stack.top-2].value);
 				Interpreter.mCSCodeUpdate.Add(value_stack.array[value_stack.top-1].value);
 				Interpreter.mCSCodeInitialize.Add("/*not yet*/");
 				break;
@@ -345,7 +341,7 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 				if(value_stack.array[value_stack.top-5].value == "real")
 					type = "float";
 
-				yyval.value = value_stack.array[value_stack.top-7].value + type + " " + value_stack.array[value_stack.top-4].value + " = " + value_stack.array[value_stack.top-2].value.ToString() + ";\n"; 
+				yyval.value = value_stack.array[value_stack.top-7].value + type + " " + value_stack.array[value_stack.top-4].value + " = " + value_stack.array[value_stack.top-2].value + ";\n"; 
 				break;
 			}
 			case 9: //ConstDecls :
@@ -368,7 +364,7 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 				if(value_stack.array[value_stack.top-5].value == "real")
 					type = "float";
 
-				yyval.value = value_stack.array[value_stack.top-7].value + type + " " + value_stack.array[value_stack.top-4].value + " = " + value_stack.array[value_stack.top-2].value.ToString() + ";\n"; 
+				yyval.value = value_stack.array[value_stack.top-7].value + type + " " + value_stack.array[value_stack.top-4].value + " = " + value_stack.array[value_stack.top-2].value + ";\n"; 
 				break;
 			}
 			case 11: //FuncList :
@@ -509,7 +505,7 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 			}
 			case 32:
 			{
-				SymbolTable.CVarInfo var = (SymbolTable.CVarInfo)recInfo.VarList[IntTemp++];
+				SymbolTable.CVarInfo var = (SymbolTable.CVarInfo)recInfo.VarList[paramIndex++];
 				if (var.Ident != value_stack.array[value_stack.top-3].value)
 					throw new System.Exception("bad parameter");
 				if(var.VarType != value_stack.array[value_stack.top-1].type)
@@ -519,7 +515,7 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 			}
 			case 33:
 			{
-				SymbolTable.CVarInfo var = (SymbolTable.CVarInfo)recInfo.VarList[IntTemp++];
+				SymbolTable.CVarInfo var = (SymbolTable.CVarInfo)recInfo.VarList[paramIndex++];
 				if (var.Ident != value_stack.array[value_stack.top-3].value)
 					throw new System.Exception("bad parameter");
 				if(var.VarType != value_stack.array[value_stack.top-1].type)
@@ -529,15 +525,15 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 			}
 			case 34:
 			{
-				SymbolTable.CRecordInfo codename = (SymbolTable.CRecordInfo)Interpreter.mST.Get(value_stack.array[value_stack.top-1].value);
-				if (codename == null)
+				SymbolTable.CRecordInfo entry = (SymbolTable.CRecordInfo)Interpreter.mST.Get(value_stack.array[value_stack.top-1].value);
+				if (entry == null)
 					throw new System.Exception("variable not declared");
 
-				recInfo = codename;
-				IntTemp = 0;
-				for (int i = 0; i < codename.VarList.Count; i++)
+				recInfo = entry;
+				paramIndex = 0;
+				for (int i = 0; i < entry.VarList.Count; i++)
 				{
-					SymbolTable.CVarInfo field = (SymbolTable.CVarInfo)codename.VarList[i];
+					SymbolTable.CVarInfo field = (SymbolTable.CVarInfo)entry.VarList[i];
 					if (field.Ident == "codename")
 						yyval.value = field.StringVal.Replace("\"",  " ") + "( ";
 				}
@@ -576,7 +572,7 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 			{
 				SymbolTable.CVarInfo cod = new SymbolTable.CVarInfo("codename", "string");
 				cod.StringVal = value_stack.array[value_stack.top-4].value;
-				SymbolTable.CRecordInfo r = (SymbolTable.CRecordInfo) Interpreter.mST.Get(temp);
+				SymbolTable.CRecordInfo r = (SymbolTable.CRecordInfo) Interpreter.mST.Get(entryName);
 				r.AddVar(cod);
 				break;
 			}
@@ -584,20 +580,20 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 			{
 				SymbolTable.CVarInfo cod = new SymbolTable.CVarInfo("codename", "string");
 				cod.StringVal = value_stack.array[value_stack.top-4].value;
-				SymbolTable.CRecordInfo r = (SymbolTable.CRecordInfo) Interpreter.mST.Get(temp);
+				SymbolTable.CRecordInfo r = (SymbolTable.CRecordInfo) Interpreter.mST.Get(entryName);
 				r.AddVar(cod);
 				break;
 			}
 			case 41:
 			{
-				SymbolTable.CRecordInfo rec = (SymbolTable.CRecordInfo) Interpreter.mST.Get(temp);
+				SymbolTable.CRecordInfo rec = (SymbolTable.CRecordInfo) Interpreter.mST.Get(entryName);
 				SymbolTable.CVarInfo var = new SymbolTable.CVarInfo(value_stack.array[value_stack.top-3].value, value_stack.array[value_stack.top-2].value);
 				rec.AddVar(var);
 				break;
 			}
 			case 42:
 			{
-				SymbolTable.CRecordInfo rec = (SymbolTable.CRecordInfo) Interpreter.mST.Get(temp);
+				SymbolTable.CRecordInfo rec = (SymbolTable.CRecordInfo) Interpreter.mST.Get(entryName);
 				SymbolTable.CVarInfo var = new SymbolTable.CVarInfo(value_stack.array[value_stack.top-5].value, value_stack.array[value_stack.top-4].value);
 				switch (var.VarType)
 				{
@@ -620,14 +616,14 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 			}
 			case 43:
 			{
-				SymbolTable.CRecordInfo rec = (SymbolTable.CRecordInfo) Interpreter.mST.Get(temp);
+				SymbolTable.CRecordInfo rec = (SymbolTable.CRecordInfo) Interpreter.mST.Get(entryName);
 				SymbolTable.CVarInfo var = new SymbolTable.CVarInfo(value_stack.array[value_stack.top-3].value, value_stack.array[value_stack.top-2].value);
 				rec.AddVar(var);
 				break;
 			}
 			case 44:
 			{
-				SymbolTable.CRecordInfo rec = (SymbolTable.CRecordInfo) Interpreter.mST.Get(temp);
+				SymbolTable.CRecordInfo rec = (SymbolTable.CRecordInfo) Interpreter.mST.Get(entryName);
 				SymbolTable.CVarInfo var = new SymbolTable.CVarInfo(value_stack.array[value_stack.top-5].value, value_stack.array[value_stack.top-4].value);
 				switch (var.VarType)
 				{
@@ -652,7 +648,7 @@ public class Parser: ShiftReduceParser<SymbolTable.SemInfo, LexLocation>
 			{
 				SymbolTable.CRecordInfo rec = new SymbolTable.CRecordInfo(value_stack.array[value_stack.top-3].value, null);
 				Interpreter.mST.Add(rec);
-				temp = value_stack.array[value_stack.top-3].value;
+				entryName = value_stack.array[value_stack.top-3].value;
 				break;
 			}
 			case 46:
