@@ -11,7 +11,7 @@ using Xunit;
 
 namespace EVEDemo.Tests
 {
-    // Jobs 6 to 9: what the scripts reach through EVEExposer, set up as the start sets it up
+    // What the scripts reach through EVEExposer, set up as the start sets it up
     public class EngineTests
     {
         public EngineTests()

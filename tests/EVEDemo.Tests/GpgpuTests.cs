@@ -6,7 +6,7 @@ using Xunit;
 
 namespace EVEDemo.Tests
 {
-    // Jobs 10 to 12: the GPGPU tasks, the blur and the render-target pool
+    // The GPGPU tasks, the blur and the render-target pool
     public class GpgpuTests
     {
         private class CountingTask : EVEGpTask

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace EVEDemo.Tests
 {
-    // Jobs 1 to 5: the start, the lexer, entries, the translation to C# and the run-time compiler
+    // The start, the lexer, entries, the translation to C# and the run-time compiler
     public class ScriptTests : IDisposable
     {
         private static readonly string binDir = AppDomain.CurrentDomain.BaseDirectory;
